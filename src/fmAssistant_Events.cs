@@ -497,7 +497,7 @@ namespace assistant
             }
             else if (DialogResult.OK == MessageBox.Show("你将删除勾选的账号的所有顽童设置。\r\n\r\n确认继续吗？", "删除账号", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
             {
-                foreach (ListViewItem lvi in lvAccount.Items)
+                foreach (ListViewItem lvi in lvAccount.Items.Cast<ListViewItem>().ToArray())
                 {
                     if (lvi.Checked)
                     {

@@ -274,6 +274,30 @@ HWND GetParent(HWND hwnd)
     return result;
 }
 
+/*
+ * With no window manager a top-level X window has no frame: Mono makes it the size of the client
+ * area, while the form's handle window keeps the form's whole size. A point outside every window
+ * but inside that whole size is taken as the form's, as Windows counts the frame as the window's.
+ */
+static Window frame_at(Display *d, int x, int y)
+{
+    Window root = DefaultRootWindow(d), parent, *children = NULL, found = root;
+    unsigned int n = 0;
+    if (!XQueryTree(d, root, &root, &parent, &children, &n))
+        return root;
+    for (unsigned int i = n; i-- > 0 && found == root;) {
+        XWindowAttributes top, handle;
+        Window h = handle_of(d, children[i]);
+        if (XGetWindowAttributes(d, children[i], &top) && top.map_state == IsViewable &&
+            XGetWindowAttributes(d, h, &handle) && x >= top.x && y >= top.y &&
+            x < top.x + handle.width && y < top.y + handle.height)
+            found = h;
+    }
+    if (children)
+        XFree(children);
+    return found;
+}
+
 int WindowFromPoint(int x, int y)
 {
     Display *d = lock_display();
@@ -290,6 +314,8 @@ int WindowFromPoint(int x, int y)
     /* The titled top-level window itself stands for the form's handle. */
     if (w == top)
         w = handle_of(d, top);
+    if (w == root)
+        w = frame_at(d, x, y);
     pthread_mutex_unlock(&dpy_lock);
     return w == root ? 0 : (int)w;
 }

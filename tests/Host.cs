@@ -47,6 +47,10 @@ namespace assistant.Tests
                     copied.Add(target);
                 }
             }
+            // The program starts the helper through a path with a backslash, which hides the
+            // helper's own folder from Mono's library search, so the helper finds its user32
+            // stand-in through LD_LIBRARY_PATH, as in the README's start command.
+            Environment.SetEnvironmentVariable("LD_LIBRARY_PATH", Dir);
             AppDomain.CurrentDomain.DomainUnload += delegate
             {
                 foreach (string file in copied)

@@ -74,9 +74,8 @@ namespace assistant
             if (!File.Exists(exeFile))
             {
                 MessageBox.Show("三十六计顽童主程序丢失，请重新下载完整版本。");
-                // Application.Exit only asks the message loops to close, so the constructor still
-                // runs to its end.
-                Application.Exit();
+                // No message loop runs yet, so Application.Exit would leave the start going on.
+                Environment.Exit(0);
             }
             // Replaces the instance made by the field initializer. Send is subscribed on this
             // instance, which the config menu item shows.

@@ -27,6 +27,7 @@ namespace assistant.Tests
             Account("a_1.stc", "A1", "S1", Values);
             File.AppendAllText(Path.Combine(AccountDir, "a_1.stc"), "[bind]\r\nbind=多开绑定\r\n");
             Start();
+            Call("MenuItem_HideWin_Click");
             Select("A1");
             Call("lvAccount_MouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
             Assert.Equal("启动中", Status("A1"));
@@ -34,8 +35,9 @@ namespace assistant.Tests
             Assert.True(Pump(() => Status("A1") == "挂机中"));
             Assert.Equal("35", Row("A1").SubItems[3].Text);
             Assert.Equal("5.00万", Row("A1").SubItems[8].Text);
-            // The account's own bind overrides the toolbar's 单开绑定 (index 1).
-            Assert.NotEqual(IntPtr.Zero, FindWindow(null, "a_1.stc 0 run"));
+            // "savefn hide bind": hiding is off, and the account's own bind overrides the
+            // toolbar's 单开绑定 (index 1).
+            Assert.EndsWith("wt36game.exe a_1.stc 0 0", Helpers().Values.Single());
 
             // A refresh asks the running helpers to report again.
             Call("tbRefresh_Click");

@@ -223,21 +223,34 @@ namespace assistant.Tests
         }
 
         /// <summary>
-        /// Ends every helper stand-in still running from this folder.
+        /// The command lines of the helper stand-ins running now, by process id.
         /// </summary>
-        protected static void KillHelpers()
+        protected static Dictionary<int, string> Helpers()
         {
+            Dictionary<int, string> helpers = new Dictionary<int, string>();
             foreach (string dir in Directory.GetDirectories("/proc"))
             {
                 int pid;
-                if (!int.TryParse(Path.GetFileName(dir), out pid))
-                    continue;
                 try
                 {
-                    if (File.ReadAllText(Path.Combine(dir, "cmdline")).Contains("wt36game.exe"))
-                        System.Diagnostics.Process.GetProcessById(pid).Kill();
+                    string cmdline = File.ReadAllText(Path.Combine(dir, "cmdline")).Replace('\0', ' ').Trim();
+                    if (int.TryParse(Path.GetFileName(dir), out pid) && cmdline.Contains("wt36game.exe"))
+                        helpers[pid] = cmdline;
                 }
-                catch { }
+                catch (IOException) { }
+            }
+            return helpers;
+        }
+
+        protected static void KillHelpers()
+        {
+            foreach (int pid in Helpers().Keys)
+            {
+                try
+                {
+                    System.Diagnostics.Process.GetProcessById(pid).Kill();
+                }
+                catch (ArgumentException) { }
             }
         }
     }

@@ -93,12 +93,11 @@ namespace assistant.Tests
         /// <summary>
         /// Creates and shows the main form the way Main does, which runs Load and the refresh.
         /// </summary>
-        protected fmAssistant Start()
+        protected void Start()
         {
             form = new fmAssistant();
             form.Show();
             Pump(300);
-            return form;
         }
 
         protected T Field<T>(string name)
@@ -114,11 +113,11 @@ namespace assistant.Tests
         /// <summary>
         /// Invokes one of the form's private handlers with the form as sender.
         /// </summary>
-        protected object Call(string handler, object args = null)
+        protected void Call(string handler, object args = null)
         {
             MethodInfo method = typeof(fmAssistant).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             object[] parameters = method.GetParameters().Length == 2 ? new object[] { form, args ?? EventArgs.Empty } : new object[0];
-            return method.Invoke(form, parameters);
+            method.Invoke(form, parameters);
         }
 
         protected ListView List

@@ -845,8 +845,6 @@ namespace assistant
         {
             for (int i = lvAccount.SelectedItems.Count; i > 0; i--)
             {
-                if (lvAccount.SelectedItems[i - 1].Index == lvAccount.Items.Count - 1)
-                    return;
                 ListViewItem lvi = lvAccount.SelectedItems[i - 1];
                 lvAccount.Items.Remove(lvi);
                 int index;

@@ -134,6 +134,9 @@ namespace assistant.Tests
             Select("R02");
             Field<ToolStripComboBox>("toolcmbIndex").SelectedIndex = 5;
             Assert.Equal(5, at("R02"));
+            Select("R01");
+            Field<ToolStripComboBox>("toolcmbIndex").SelectedIndex = 0;
+            Assert.Equal(0, at("R01"));
 
             string[] order = Names();
             Call("MenuItem_Save_Click");

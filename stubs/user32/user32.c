@@ -1,7 +1,8 @@
 /*
  * Stand-in for Windows' user32 under Mono and X11. It offers only the calls that the program and
  * the helper stand-in make, on the X display that Mono uses. A window handle is Mono's handle: a
- * form's Handle is the X window under its titled top-level X window. Messages are delivered as
+ * form's Handle is the X window under its titled top-level X window, which under a window manager
+ * is the client window it marks with WM_STATE inside its frame. Messages are delivered as
  * Mono's own posted messages (a _SWF_PostMessageAtom ClientMessage), so they reach WndProc and the
  * message filters. WM_COPYDATA data travels through shared memory that every process loading this
  * library maps at one fixed address below 0x80000000, because values cross X as 32 bits.
@@ -138,6 +139,41 @@ static Window handle_of(Display *d, Window top)
     return handle;
 }
 
+/* Whether a window manager marks the X window as a client window of its own (WM_STATE). */
+static int has_wm_state(Display *d, Window w)
+{
+    Atom type = None;
+    int format;
+    unsigned long n, after;
+    unsigned char *data = NULL;
+    XGetWindowProperty(d, w, XInternAtom(d, "WM_STATE", False), 0, 0, False, AnyPropertyType, &type, &format, &n,
+                       &after, &data);
+    if (data)
+        XFree(data);
+    return type != None;
+}
+
+/* The client window under a child of the root (a window manager's frame), else None. */
+static Window client_in(Display *d, Window w)
+{
+    Window root, parent, *children = NULL, found = has_wm_state(d, w) ? w : None;
+    unsigned int n = 0;
+    if (!found && XQueryTree(d, w, &root, &parent, &children, &n)) {
+        for (unsigned int i = 0; i < n && !found; i++)
+            found = client_in(d, children[i]);
+    }
+    if (children)
+        XFree(children);
+    return found;
+}
+
+/* The top-level window of a child of the root: its client window, else (no window manager) itself. */
+static Window top_of(Display *d, Window w)
+{
+    Window client = client_in(d, w);
+    return client ? client : w;
+}
+
 static int post(Display *d, HWND hwnd, long msg, long wParam, long lParam)
 {
     XEvent ev;
@@ -189,19 +225,19 @@ intptr_t SendMessage(HWND hwnd, int msg, intptr_t wParam, intptr_t lParam)
     return ok;
 }
 
-/* Copies the top-level handles into a new array; the caller frees it. */
+/* Copies the top-level windows into a new array; the caller frees it. */
 static Window *top_levels(Display *d, unsigned int *count)
 {
     Window root, parent, *children = NULL;
     *count = 0;
     if (!XQueryTree(d, DefaultRootWindow(d), &root, &parent, &children, count))
         return NULL;
-    Window *handles = malloc((*count + 1) * sizeof(Window));
+    Window *tops = malloc((*count + 1) * sizeof(Window));
     for (unsigned int i = 0; i < *count; i++)
-        handles[i] = handle_of(d, children[i]);
+        tops[i] = top_of(d, children[i]);
     if (children)
         XFree(children);
-    return handles;
+    return tops;
 }
 
 int EnumWindows(int (*callback)(HWND, intptr_t), intptr_t lParam)
@@ -211,6 +247,8 @@ int EnumWindows(int (*callback)(HWND, intptr_t), intptr_t lParam)
         return 0;
     unsigned int count;
     Window *handles = top_levels(d, &count);
+    for (unsigned int i = 0; i < count; i++)
+        handles[i] = handle_of(d, handles[i]);
     pthread_mutex_unlock(&dpy_lock);
     for (unsigned int i = 0; i < count; i++) {
         if (!callback((HWND)handles[i], lParam))
@@ -241,20 +279,19 @@ HWND FindWindow(const char *className, const char *title)
     Display *d = lock_display();
     if (!d)
         return 0;
-    Window root, parent, *children = NULL, found = 0;
+    Window *tops = NULL, found = 0;
     unsigned int n = 0;
     x_error = 0;
-    if (title && XQueryTree(d, DefaultRootWindow(d), &root, &parent, &children, &n)) {
+    if (title && (tops = top_levels(d, &n))) {
         for (unsigned int i = 0; i < n && !found; i++) {
-            char *name = title_of(d, children[i]);
+            char *name = title_of(d, tops[i]);
             if (name && strcmp(name, title) == 0)
-                found = handle_of(d, children[i]);
+                found = handle_of(d, tops[i]);
             if (name)
                 XFree(name);
         }
     }
-    if (children)
-        XFree(children);
+    free(tops);
     pthread_mutex_unlock(&dpy_lock);
     return (HWND)found;
 }
@@ -268,7 +305,7 @@ HWND GetParent(HWND hwnd)
     Window root = DefaultRootWindow(d);
     Window parent = parent_of(d, (Window)hwnd);
     HWND result = 0;
-    if (parent != None && parent != root && parent_of(d, parent) != root && !x_error)
+    if (parent != None && parent != root && parent_of(d, parent) != root && !has_wm_state(d, parent) && !x_error)
         result = (HWND)parent;
     pthread_mutex_unlock(&dpy_lock);
     return result;
@@ -304,15 +341,16 @@ int WindowFromPoint(int x, int y)
     if (!d)
         return 0;
     Window root = DefaultRootWindow(d), w = root, child = None, top = None;
-    int cx, cy;
+    int cx, cy, inside = 0;
     x_error = 0;
     while (XTranslateCoordinates(d, root, w, x, y, &cx, &cy, &child) && child != None && !x_error) {
         w = child;
         if (top == None)
-            top = child;
+            top = top_of(d, child);
+        inside |= child == top;
     }
-    /* The titled top-level window itself stands for the form's handle. */
-    if (w == top)
+    /* The titled top-level window itself, or the frame's own parts around it, stand for the form's handle. */
+    if (w == top || (top != None && !inside))
         w = handle_of(d, top);
     if (w == root)
         w = frame_at(d, x, y);

@@ -153,14 +153,18 @@ static int has_wm_state(Display *d, Window w)
     return type != None;
 }
 
-/* The client window under a child of the root (a window manager's frame), else None. */
-static Window client_in(Display *d, Window w)
+/*
+ * The client window under a child of the root (a window manager's frame), else None. It lies at
+ * most two levels below the frame (a wrapper between them), so the search goes no deeper than that
+ * and does not walk through all of a form's windows when there is no window manager.
+ */
+static Window client_in(Display *d, Window w, int depth)
 {
     Window root, parent, *children = NULL, found = has_wm_state(d, w) ? w : None;
     unsigned int n = 0;
-    if (!found && XQueryTree(d, w, &root, &parent, &children, &n)) {
+    if (!found && depth > 0 && XQueryTree(d, w, &root, &parent, &children, &n)) {
         for (unsigned int i = 0; i < n && !found; i++)
-            found = client_in(d, children[i]);
+            found = client_in(d, children[i], depth - 1);
     }
     if (children)
         XFree(children);
@@ -170,7 +174,7 @@ static Window client_in(Display *d, Window w)
 /* The top-level window of a child of the root: its client window, else (no window manager) itself. */
 static Window top_of(Display *d, Window w)
 {
-    Window client = client_in(d, w);
+    Window client = client_in(d, w, 2);
     return client ? client : w;
 }
 

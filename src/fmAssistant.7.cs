@@ -84,9 +84,8 @@ namespace assistant
                 string state = strArray[1];
                 if (state == "exit")
                 {
-                    // Because account is a struct, this drops the runList entry only if all its
-                    // fields equal acc's.
-                    runList.Remove(acc);
+                    // Drops the account's runList entry, found by name and server like index.
+                    runList.RemoveAll(a => a.playerName == acc.playerName && a.server == acc.server);
                     lvi.SubItems[1].Text = "";
                     clearRow(lvi);
                     lvi.ForeColor = Color.Black;
@@ -221,9 +220,10 @@ namespace assistant
 
         private void setRunStatus(ref account acc, int index, string status)
         {
-            // Removing and then inserting at the old position keeps the order. If no entry is
-            // equal by value, Remove does nothing and a new entry is inserted.
-            runList.Remove(acc);
+            // Removing and then inserting at the old position keeps the order. If the account has
+            // no entry, nothing is removed and a new entry is inserted.
+            account old = acc;
+            runList.RemoveAll(a => a.playerName == old.playerName && a.server == old.server);
             acc.status = status;
             runList.Insert(index, acc);
         }

@@ -113,6 +113,10 @@ namespace assistant.Tests
                 Assert.True(Pump(() => first.Messages.Contains(16479), 5000));
                 Assert.DoesNotContain(16479, second.Messages);
                 Assert.Equal(second.Handle.ToInt64(), ((fmAssistant.account)Row("A1").Tag).handle);
+                Assert.Equal("运行中/总数： 1/1", Field<ToolStripStatusLabel>("lbCount").Text);
+                // The closed copy's exit report drops the account's one entry.
+                Report(ReportText("a_1.stc", "exit", first.Handle.ToInt64(), "0|1|2|3|4|5|6|7|8|9|10|11|12|13|14"));
+                Assert.Equal("运行中/总数： 0/1", Field<ToolStripStatusLabel>("lbCount").Text);
             }
         }
     }

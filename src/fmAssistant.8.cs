@@ -134,19 +134,16 @@ namespace assistant
 
         private void MenuItem_ColAbility_CheckedChanged(object sender, EventArgs e)
         {
-            // Ability passes the same list as XianChi, so when both are shown they compute the
-            // same position.
             setColumn(colAbility, MenuItem_ColAbility.Checked, 80, columnIndex(MenuItem_ColStatus, MenuItem_ColAct, MenuItem_ColLv, MenuItem_ColVIP,
                 MenuItem_ColShengWang, MenuItem_ColDiamond, MenuItem_ColGift, MenuItem_ColGold, MenuItem_ColAP, MenuItem_ColBag,
-                MenuItem_ColCangKu, MenuItem_ColGask, MenuItem_ColMeiRi));
+                MenuItem_ColCangKu, MenuItem_ColGask, MenuItem_ColMeiRi, MenuItem_ColXianChi));
         }
 
         private void MenuItem_ColServer_CheckedChanged(object sender, EventArgs e)
         {
-            // Server's list includes Ability but not XianChi.
             setColumn(colSever, MenuItem_ColServer.Checked, 140, columnIndex(MenuItem_ColStatus, MenuItem_ColAct, MenuItem_ColLv, MenuItem_ColVIP,
                 MenuItem_ColShengWang, MenuItem_ColDiamond, MenuItem_ColGift, MenuItem_ColGold, MenuItem_ColAP, MenuItem_ColAbility,
-                MenuItem_ColBag, MenuItem_ColCangKu, MenuItem_ColGask, MenuItem_ColMeiRi));
+                MenuItem_ColBag, MenuItem_ColCangKu, MenuItem_ColGask, MenuItem_ColMeiRi, MenuItem_ColXianChi));
         }
 
         private void MenuItem_ColMemo_CheckedChanged(object sender, EventArgs e)
@@ -154,7 +151,7 @@ namespace assistant
             // Memo's list is Server's list plus Server itself.
             setColumn(colMemo, MenuItem_ColMemo.Checked, 100, columnIndex(MenuItem_ColStatus, MenuItem_ColAct, MenuItem_ColLv, MenuItem_ColVIP,
                 MenuItem_ColShengWang, MenuItem_ColDiamond, MenuItem_ColGift, MenuItem_ColGold, MenuItem_ColAP, MenuItem_ColAbility,
-                MenuItem_ColBag, MenuItem_ColCangKu, MenuItem_ColGask, MenuItem_ColMeiRi, MenuItem_ColServer));
+                MenuItem_ColBag, MenuItem_ColCangKu, MenuItem_ColGask, MenuItem_ColMeiRi, MenuItem_ColXianChi, MenuItem_ColServer));
         }
 
         private void MenuItem_ColMeiRi_Click(object sender, EventArgs e)

@@ -27,12 +27,12 @@ namespace assistant
             //拦截双击
             if (m.Msg == WM_LBUTTONDBLCLK)
             {
-                Point point1;
+                Point screenPoint;
                 // The cursor is read in screen coordinates, so it is converted to client
                 // coordinates before hit-testing.
-                GetCursorPos(out point1);
-                Point point2 = this.PointToClient(point1);
-                ListViewItem itemAt = this.GetItemAt(point2.X, point2.Y);
+                GetCursorPos(out screenPoint);
+                Point clientPoint = this.PointToClient(screenPoint);
+                ListViewItem itemAt = this.GetItemAt(clientPoint.X, clientPoint.Y);
                 if (itemAt != null)
                 {
                     itemAt.Checked = !itemAt.Checked;

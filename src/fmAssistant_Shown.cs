@@ -15,10 +15,10 @@ namespace assistant
         {
             if (this.MenuItem_Pi.Checked)
             {
-                long time1 = time() + 0L;
+                long start = time();
                 while (true)
                 {
-                    if (time() - time1 >= 3)
+                    if (time() - start >= 3)
                         break;
                     Application.DoEvents();
                     Thread.Sleep(10);

@@ -103,7 +103,6 @@ namespace assistant
                     account acc = (account)lvi.Tag;
                     if (acc.savefn == PaiZhiList[k])
                     {
-                        acc = (account)lvi.Tag;
                         if (acc.handle != 0)
                         {
                             PostMessage((IntPtr)acc.handle, 16471, 0, 0);

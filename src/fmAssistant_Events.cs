@@ -872,7 +872,7 @@ namespace assistant
             account acc = (account)lvi.Tag;
             acc.bind = "单开绑定";
             lvAccount.SelectedItems[0].Tag = acc;
-            new IniFile(AccPath() + "\\" + ((account)lvi.Tag).savefn).Write("bind", "bind", "单开绑定");
+            new IniFile(AccPath() + "\\" + acc.savefn).Write("bind", "bind", "单开绑定");
         }
 
         private void menuItemBind2_Click(object sender, EventArgs e)
@@ -882,7 +882,7 @@ namespace assistant
             account acc = (account)lvi.Tag;
             acc.bind = "多开绑定";
             lvAccount.SelectedItems[0].Tag = acc;
-            new IniFile(AccPath() + "\\" + ((account)lvi.Tag).savefn).Write("bind", "bind", "多开绑定");
+            new IniFile(AccPath() + "\\" + acc.savefn).Write("bind", "bind", "多开绑定");
         }
 
         private void menuItemBind0_Click(object sender, EventArgs e)
@@ -893,7 +893,7 @@ namespace assistant
             // An empty bind makes RunMainExe use the toolbar combo's index again.
             acc.bind = "";
             lvAccount.SelectedItems[0].Tag = acc;
-            new IniFile(AccPath() + "\\" + ((account)lvi.Tag).savefn).Write("bind", "bind", "");
+            new IniFile(AccPath() + "\\" + acc.savefn).Write("bind", "bind", "");
         }
 
         private void menuItemPlay_Click(object sender, EventArgs e)

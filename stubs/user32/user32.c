@@ -11,6 +11,7 @@
 #define _GNU_SOURCE
 #include <X11/Xatom.h>
 #include <X11/Xlib.h>
+#include <X11/Xlibint.h>
 #include <X11/keysym.h>
 #include <fcntl.h>
 #include <poll.h>
@@ -300,6 +301,26 @@ HWND FindWindow(const char *className, const char *title)
     return (HWND)found;
 }
 
+/*
+ * The owner of a pop-up (Mono's menus, drop-downs and tool tips are override-redirect top-level X
+ * windows): the handle of the topmost shown form of the same X client, whose window ids differ from
+ * the pop-up's only within the server's resource mask. None when that client shows no form.
+ */
+static Window owner_of(Display *d, Window popup)
+{
+    unsigned int n = 0;
+    Window *tops = top_levels(d, &n), owner = None;
+    for (unsigned int i = n; i-- > 0 && owner == None;) {
+        XWindowAttributes top;
+        if ((tops[i] & ~d->resource_mask) == (popup & ~d->resource_mask) && XGetWindowAttributes(d, tops[i], &top) &&
+            top.map_state == IsViewable && !top.override_redirect)
+            owner = handle_of(d, tops[i]);
+    }
+    free(tops);
+    return owner;
+}
+
+/* As on Windows, the parent of a child window, the owner of a pop-up, else 0 for a top-level window. */
 HWND GetParent(HWND hwnd)
 {
     Display *d = lock_display();
@@ -309,8 +330,11 @@ HWND GetParent(HWND hwnd)
     Window root = DefaultRootWindow(d);
     Window parent = parent_of(d, (Window)hwnd);
     HWND result = 0;
+    XWindowAttributes top;
     if (parent != None && parent != root && parent_of(d, parent) != root && !has_wm_state(d, parent) && !x_error)
         result = (HWND)parent;
+    else if (parent != None && parent != root && !x_error && XGetWindowAttributes(d, parent, &top) && top.override_redirect)
+        result = (HWND)owner_of(d, parent);
     pthread_mutex_unlock(&dpy_lock);
     return result;
 }
